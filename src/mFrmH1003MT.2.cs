@@ -328,6 +328,12 @@ namespace H1003MT
                     case 30:
                         SelectNextControl(txt最終来店日T, true, true, true, true);
                         break;
+                    case 45:
+                        SelectNextControl(txt売上日付F, true, true, true, true);
+                        break;
+                    case 46:
+                        SelectNextControl(txt売上日付T, true, true, true, true);
+                        break;
                     case 57:
                         SelectNextControl(txt有効日付F, true, true, true, true);
                         break;

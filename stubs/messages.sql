@@ -1,0 +1,3 @@
+-- Message table of the clsCommDB stand-in.
+CREATE TABLE IF NOT EXISTS MSGMF (MSGNO DECIMAL(4) NOT NULL PRIMARY KEY, MSG VARCHAR(200)) DEFAULT CHARSET=utf8mb4;
+REPLACE INTO MSGMF VALUES (16, '範囲の指定が逆です。'), (90, '画面定義ファイルが読めません。');

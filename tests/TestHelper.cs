@@ -73,7 +73,7 @@ namespace H1003MT.Tests
         /// <summary>Raises a control's event (OnKeyDown, OnLostFocus, ...) as the window system would.</summary>
         public static void Raise(Control control, string onEvent, EventArgs e)
         {
-            typeof(Control).GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+            control.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
                 .Invoke(control, new object[] { e });
         }
 

@@ -36,8 +36,6 @@ namespace Oracle.DataAccess.Client
         internal readonly List<KeyValuePair<string, object>> mlist = new List<KeyValuePair<string, object>>();
 
         public void Add(string name, object value) => mlist.Add(new KeyValuePair<string, object>(name.TrimStart(':'), value));
-
-        public void Clear() => mlist.Clear();
     }
 
     public class OracleCommand

@@ -116,7 +116,6 @@ namespace H1003MT.Tests
             var frm = TestHelper.Open();
             try
             {
-                TestHelper.Key(frm, Keys.F6);           // off before any extraction
                 frm.mtxt項目T[2].Text = "20";           // 加入店舗 0 - 20
                 Extract(frm);
                 frm.mtxt項目F[2].Text = "20";           // 加入店舗 20 - 30

@@ -1,11 +1,14 @@
 // Stand-in for Oracle.DataAccess.Client (ODP.NET): the Oracle server cannot be had here.
 // It hands every call on to MariaDB in sql_mode='ORACLE' through MySqlConnector and passes the
-// program's SQL through as it is; only the names of bound parameters (:NAME) are handed on as @NAME.
+// program's SQL through as it is, with two exceptions: the names of bound parameters (:NAME) are
+// handed on as @NAME, and Oracle's outer-join marker (AND <left> = <alias>.<column>(+)), which
+// MariaDB does not know, is turned into LEFT JOIN <source> <alias> ON <left> = <alias>.<column>.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using MySqlConnector;
 
 namespace Oracle.DataAccess.Client
@@ -46,13 +49,36 @@ namespace Oracle.DataAccess.Client
 
         public OracleDataReader ExecuteReader()
         {
-            var cmd = new MySqlCommand(CommandText, Connection.mcn);
+            var cmd = new MySqlCommand(FncOuterJoin(CommandText), Connection.mcn);
             foreach (var p in Parameters.mlist)
             {
                 cmd.CommandText = cmd.CommandText.Replace(":" + p.Key, "@" + p.Key);
                 cmd.Parameters.AddWithValue("@" + p.Key, p.Value);
             }
             return new OracleDataReader(cmd.ExecuteReader());
+        }
+
+        /// <summary>Moves each (+) condition out of the WHERE and turns its FROM entry ", source alias" into a LEFT JOIN.</summary>
+        private static string FncOuterJoin(string sql)
+        {
+            Match mark;
+            while ((mark = Regex.Match(sql, @"\s+AND\s+(\S+)\s*=\s*((\w+)\.\w+)\(\+\)", RegexOptions.IgnoreCase)).Success)
+            {
+                sql = sql.Remove(mark.Index, mark.Length);
+                // ", TABLE alias" or "( ... ) alias": for a subquery, count parentheses back to its opening one.
+                Match entry = Regex.Match(sql, @"(?:,\s*(\w+)|\))\s+" + mark.Groups[3].Value + @"\b(?!\.)");
+                int start = entry.Groups[1].Success ? entry.Groups[1].Index : entry.Index;
+                for (int depth = 0; !entry.Groups[1].Success; start--)
+                {
+                    depth += sql[start] == ')' ? 1 : sql[start] == '(' ? -1 : 0;
+                    if (depth == 0)
+                        break;
+                }
+                int end = entry.Index + entry.Length;
+                sql = sql.Substring(0, sql.LastIndexOf(',', start)) + " LEFT JOIN " + sql.Substring(start, end - start)
+                    + " ON " + mark.Groups[1].Value + " = " + mark.Groups[2].Value + sql.Substring(end);
+            }
+            return sql;
         }
     }
 

@@ -167,22 +167,24 @@ namespace H1003MT.Tests
         }
 
         [Fact]
-        public void WithoutSuchSalesF5BuildsTheOuterJoinWithTheCustomerConditions()
+        public void WithoutSuchSalesF5ExtractsTheCustomersWithNoSalesInTheRange()
         {
             TestHelper.Seed();
+            TestHelper.Sql(TestHelper.Sale(1, 20240105, 1) + TestHelper.Sale(2, 20240205, 2) + TestHelper.Sale(4, 20240205, 3) + TestHelper.Sale(5, 20240205, 4));
             File.Delete(TestHelper.LogFile);
             var frm = TestHelper.Open();
             try
             {
                 frm.RbnUri2.Checked = true;
-                frm.mtxt項目F[2].Text = "20";           // 加入店舗 20
-                frm.mtxt項目T[2].Text = "20";
-                TestHelper.Key(frm, Keys.F5);
+                frm.txt売上日付F.Text = "2024/01/01";
+                frm.txt売上日付T.Text = "2024/01/31";
+                Assert.Equal(new long[] { 2, 3, 4 }, Extract(frm));
+                Assert.Equal("3", frm.lbl抽出顧客.Text);
 
-                string log = File.ReadAllText(TestHelper.LogFile);
-                Assert.Contains("A.CD  = Z.ZCD(+)", log);
-                Assert.Contains("NVL(Z.FLAG , 0 ) = 0  AND A.TENPO = 20", log);
-                Assert.Equal("0", frm.lbl抽出顧客.Text);
+                frm.mtxt項目F[2].Text = "10";           // 加入店舗 10 - 30
+                frm.mtxt項目T[2].Text = "30";
+                Assert.Equal(new long[] { 2, 3 }, Extract(frm));
+                Assert.False(File.Exists(TestHelper.LogFile));
             }
             finally
             {

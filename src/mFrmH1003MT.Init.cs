@@ -134,7 +134,7 @@ namespace H1003MT
             lblMail発行Note = new Label { AutoSize = true };
             Tab顧客選択.Controls.AddRange(new Control[] { cbo変更日付F, cbo変更日付T, lblMail発行Note });
 
-            RbnUri1 = new RadioButton { Text = "該当する売上のある顧客", Bounds = new Rectangle(20, 20, 220, 22), Checked = true };
+            RbnUri1 = new RadioButton { Text = "該当する売上のある顧客", Bounds = new Rectangle(20, 20, 220, 22) };
             RbnUri1.CheckedChanged += RbnUri1_CheckedChanged;
             RbnUri2 = new RadioButton { Text = "該当する売上のない顧客", Bounds = new Rectangle(20, 45, 220, 22) };
             RbnUri2.CheckedChanged += RbnUri2_CheckedChanged;
@@ -143,6 +143,7 @@ namespace H1003MT
             rbnTaxI = new RadioButton { Text = "税込", Bounds = new Rectangle(100, 25, 80, 22) };
             GrpBoxTax.Controls.AddRange(new Control[] { rbnTaxO, rbnTaxI });
             Tab売上選択.Controls.AddRange(new Control[] { RbnUri1, RbnUri2, GrpBoxTax });
+            RbnUri1.Checked = true;
             rbnTaxO.Checked = true;
 
             rbn全対象 = new RadioButton { Text = "顧客・売上 両対象", Bounds = new Rectangle(25, 450, 200, 22), Checked = true };

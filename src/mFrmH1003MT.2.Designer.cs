@@ -40,7 +40,7 @@ namespace H1003MT
             sf.LineAlignment = System.Drawing.StringAlignment.Center;
 
             // Tabが選択されているかどうか
-            if (e.State == DrawItemState.Selected)
+            if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
                 BrushBG = System.Drawing.Brushes.Red;
                 BrushFG = System.Drawing.Brushes.Transparent;

@@ -84,9 +84,9 @@ namespace H1003MT
                     // are stripped, the digits are read as an integer and then re-formatted as
                     // "0000/00/00". For example, "2024/3/5" becomes 202435, which formats as
                     // "0020/24/35" and fails IsDate. "2024/03/05" becomes 20240305 and then
-                    // "2024/03/05", which passes. Text that is not numeric makes
-                    // Conversions.ToInteger throw before IsDate is reached.
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    // "2024/03/05", which passes. Text that is not numeric, such as an empty box or a
+                    // half-typed date, is not converted and gets the fallback start date.
+                    if (Information.IsNumeric(Strings.Replace(txt入会日付F.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         // Setting SelectionEnd makes the dialog open on the field's current date.
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
@@ -105,7 +105,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[13].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[13].mintPosX + 445;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt入会日付T.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt入会日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -121,7 +121,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[14].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[14].mintPosX + 277;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt集計期間F.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -137,7 +137,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[14].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[14].mintPosX + 445;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt集計期間T.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt集計期間T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -153,7 +153,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[15].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[15].mintPosX + 277;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt最終来店日F.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -169,7 +169,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[15].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[15].mintPosX + 445;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt最終来店日T.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt最終来店日T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -185,7 +185,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[23].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[23].mintPosX + 277;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt売上日付F.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -201,7 +201,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[23].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[23].mintPosX + 445;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt売上日付T.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt売上日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -217,7 +217,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[29].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[29].mintPosX + 277;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt有効日付F.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -233,7 +233,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[29].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[29].mintPosX + 445;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt有効日付T.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt有効日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -249,7 +249,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[39].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[39].mintPosX + 277;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt変更日付F.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付F.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -265,7 +265,7 @@ namespace H1003MT
                     frmMCalender.Top = ModH1003MT_Main.gudt項目Data[39].mintPosY + 21;
                     frmMCalender.Left = ModH1003MT_Main.gudt項目Data[39].mintPosX + 445;
 
-                    if ((Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
+                    if (Information.IsNumeric(Strings.Replace(txt変更日付T.Text, "/", "", 1, -1, CompareMethod.Binary)) && (Information.IsDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")) && System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("1900/01/01")) >= 0) && (System.DateTime.Compare(Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00")), Conversions.ToDate("9998/12/31")) <= 0))
                     {
                         frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversions.ToInteger(Strings.Replace(txt変更日付T.Text, "/", "", 1, -1, CompareMethod.Binary)), "0000/00/00"));
                     }
@@ -349,7 +349,8 @@ namespace H1003MT
                 }
             }
 
-            // The dialog has already closed here.
+            // The dialog has already closed here; its window is released.
+            frmMCalender.Dispose();
             frmMCalender = null;
 
             // The form is repainted once the modal dialog has closed over it.

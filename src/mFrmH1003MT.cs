@@ -552,7 +552,7 @@ namespace H1003MT
         {
             bool fncSQL_EXEC = false;
             // SQL実行処理 
-            OracleDataReader dbRead;
+            OracleDataReader dbRead = null;
             try
             {
                 ModH1003MT_Main.gcmdMate.CommandText = strSQL;
@@ -569,6 +569,10 @@ namespace H1003MT
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
+                if (dbRead != null)
+                {
+                    dbRead.Close();
+                }
                 ModH1003MT_Main.gobjCommDB.psbログ出力ERR(strPROGID, strSQL, null);
                 ProjectData.ClearProjectError();
             }

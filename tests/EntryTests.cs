@@ -40,6 +40,17 @@ namespace H1003MT.Tests
                 Assert.Equal(new DateTime(2024, 3, 5), shown);
                 Assert.Equal("2024/04/10", frm.txt入会日付F.Text);
                 Assert.NotSame(frm.txt入会日付F, frm.ActiveControl);
+
+                frm.txt入会日付F.Text = "2024/03/o5";     // a mistyped digit opens on the start date
+                frm.ActiveControl = frm.txt入会日付F;
+                TestHelper.OnDialog(f =>
+                {
+                    shown = ((FrmMCalendar.mFrmMCalendar)f).mclMCalender1.SelectionStart;
+                    f.Close();
+                });
+                TestHelper.Key(frm, Keys.Home);
+
+                Assert.Equal(DateTime.Today, shown);
             }
             finally
             {

@@ -95,7 +95,7 @@ namespace H1003MT
                     {
                         // The fallback start date is stored as a yyyymmdd integer and formatted
                         // the same way. For example, 20240401 gives "2024/04/01".
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -111,7 +111,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -127,7 +127,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -143,7 +143,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -159,7 +159,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -175,7 +175,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -191,7 +191,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -207,7 +207,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -223,7 +223,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -239,7 +239,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -255,7 +255,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";
@@ -271,7 +271,7 @@ namespace H1003MT
                     }
                     else
                     {
-                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(Conversion.Int(ModH1003MT_Main.gintSTART_Date), "0000/00/00"));
+                        frmMCalender.mclMCalender1.SelectionEnd = Conversions.ToDate(Strings.Format(ModH1003MT_Main.gintSTART_Date, "0000/00/00"));
                     }
 
                     frmMCalender.Text = "年月日の選択";

@@ -391,11 +391,11 @@ namespace H1003MT
             {
                 var withBlock = ModH1003MT_Main.gFrmメーカー選択;
                 // Only the first mintmaker_Max entries of mudtmaker_SET are scanned.
-                var loopTo = Conversions.ToInteger(withBlock.mintmaker_Max - 1);
+                var loopTo = withBlock.mintmaker_Max - 1;
                 for (lngIndex = 0; lngIndex <= loopTo; lngIndex++)
                 {
-                    if (withBlock.mudtmaker_SET[(int)lngIndex].blnSEL)
-                        strFncReturn = strFncReturn + " , " + Strings.Format(withBlock.mudtmaker_SET[(int)lngIndex].intCd, "#0");
+                    if (withBlock.mudtmaker_SET[lngIndex].blnSEL)
+                        strFncReturn = strFncReturn + " , " + Strings.Format(withBlock.mudtmaker_SET[lngIndex].intCd, "#0");
                 }
             }
             strFncReturn = strFncReturn + ")";
@@ -413,11 +413,11 @@ namespace H1003MT
 
             {
                 var withBlock = ModH1003MT_Main.gFrm部門選択;
-                var loopTo = Conversions.ToInteger(withBlock.mintBumon_Max - 1);
+                var loopTo = withBlock.mintBumon_Max - 1;
                 for (lngIndex = 0; lngIndex <= loopTo; lngIndex++)
                 {
-                    if (withBlock.mudtBUMON_SET[(int)lngIndex].blnBSEL)
-                        strFncReturn = strFncReturn + " , " + Strings.Format(withBlock.mudtBUMON_SET[(int)lngIndex].intCd, "#0");
+                    if (withBlock.mudtBUMON_SET[lngIndex].blnBSEL)
+                        strFncReturn = strFncReturn + " , " + Strings.Format(withBlock.mudtBUMON_SET[lngIndex].intCd, "#0");
                 }
             }
             strFncReturn = strFncReturn + ")";

@@ -25,7 +25,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[1].mintFlag == 1)
             {
                 // 全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.郵便番号.FromData == 0, mudt抽出条件.郵便番号.ToData >= 9999999)))
+                if (mudt抽出条件.郵便番号.FromData == 0 && mudt抽出条件.郵便番号.ToData >= 9999999)
                 {
                 }
                 else
@@ -51,7 +51,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[2].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.加入店舗.FromData == 0, mudt抽出条件.加入店舗.ToData >= 99999)))
+                if (mudt抽出条件.加入店舗.FromData == 0 && mudt抽出条件.加入店舗.ToData >= 99999)
                 {
                 }
                 else
@@ -72,7 +72,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[3].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.担当者.FromData == 0, mudt抽出条件.担当者.ToData >= 999999999999)))
+                if (mudt抽出条件.担当者.FromData == 0 && mudt抽出条件.担当者.ToData >= 999999999999)
                 {
                 }
                 else
@@ -93,7 +93,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[4].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.地区.FromData == 0, mudt抽出条件.地区.ToData >= 99999)))
+                if (mudt抽出条件.地区.FromData == 0 && mudt抽出条件.地区.ToData >= 99999)
                 {
                 }
                 else
@@ -114,7 +114,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[5].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.ランク.FromData == 0, mudt抽出条件.ランク.ToData >= 99)))
+                if (mudt抽出条件.ランク.FromData == 0 && mudt抽出条件.ランク.ToData >= 99)
                 {
                 }
                 else
@@ -135,7 +135,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[8].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.誕生月.FromData == 0, mudt抽出条件.誕生月.ToData >= 12)))
+                if (mudt抽出条件.誕生月.FromData == 0 && mudt抽出条件.誕生月.ToData >= 12)
                 {
                 }
                 else
@@ -162,7 +162,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[9].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.性別.FromData == 0, mudt抽出条件.性別.ToData >= 9)))
+                if (mudt抽出条件.性別.FromData == 0 && mudt抽出条件.性別.ToData >= 9)
                 {
                 }
                 else
@@ -183,7 +183,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[10].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.結婚.FromData == 0, mudt抽出条件.結婚.ToData >= 9)))
+                if (mudt抽出条件.結婚.FromData == 0 && mudt抽出条件.結婚.ToData >= 9)
                 {
                 }
                 else
@@ -204,7 +204,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[11].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.職業.FromData == 0, mudt抽出条件.職業.ToData >= 9999)))
+                if (mudt抽出条件.職業.FromData == 0 && mudt抽出条件.職業.ToData >= 9999)
                 {
                 }
                 else
@@ -225,7 +225,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[12].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.DM発行.FromData == 0, mudt抽出条件.DM発行.ToData >= 9)))
+                if (mudt抽出条件.DM発行.FromData == 0 && mudt抽出条件.DM発行.ToData >= 9)
                 {
                 }
                 else
@@ -246,7 +246,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[13].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.入会日付.FromData == 0, mudt抽出条件.入会日付.ToData >= 99999999)))
+                if (mudt抽出条件.入会日付.FromData == 0 && mudt抽出条件.入会日付.ToData >= 99999999)
                 {
                 }
                 else
@@ -267,8 +267,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[29].mintFlag == 1 && ModH1003MT_Main.gintListType != 2)
             {
                 // '全範囲を指していた場合は加えない
-                if (true &&
-                    Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.有効日付.FromData == 0, mudt抽出条件.有効日付.ToData >= 99999999)))
+                if (mudt抽出条件.有効日付.FromData == 0 && mudt抽出条件.有効日付.ToData >= 99999999)
                 {
                 }
                 else
@@ -290,7 +289,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[15].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.最終来店日.FromData == 0, mudt抽出条件.最終来店日.ToData >= 99999999)))
+                if (mudt抽出条件.最終来店日.FromData == 0 && mudt抽出条件.最終来店日.ToData >= 99999999)
                 {
                 }
                 else
@@ -311,7 +310,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[17].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.自由区分1.FromData == 0, mudt抽出条件.自由区分1.ToData >= 9999)))
+                if (mudt抽出条件.自由区分1.FromData == 0 && mudt抽出条件.自由区分1.ToData >= 9999)
                 {
                 }
                 else
@@ -332,7 +331,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[18].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.自由区分2.FromData == 0, mudt抽出条件.自由区分2.ToData >= 9999)))
+                if (mudt抽出条件.自由区分2.FromData == 0 && mudt抽出条件.自由区分2.ToData >= 9999)
                 {
                 }
                 else
@@ -353,7 +352,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[19].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.自由区分3.FromData == 0, mudt抽出条件.自由区分3.ToData >= 9999)))
+                if (mudt抽出条件.自由区分3.FromData == 0 && mudt抽出条件.自由区分3.ToData >= 9999)
                 {
                 }
                 else
@@ -374,7 +373,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[20].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.自由区分4.FromData == 0, mudt抽出条件.自由区分4.ToData >= 9999)))
+                if (mudt抽出条件.自由区分4.FromData == 0 && mudt抽出条件.自由区分4.ToData >= 9999)
                 {
                 }
                 else
@@ -395,7 +394,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[21].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.自由区分5.FromData == 0, mudt抽出条件.自由区分5.ToData >= 9999)))
+                if (mudt抽出条件.自由区分5.FromData == 0 && mudt抽出条件.自由区分5.ToData >= 9999)
                 {
                 }
                 else
@@ -415,7 +414,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[22].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.自由区分6.FromData == 0, mudt抽出条件.自由区分6.ToData >= 9999)))
+                if (mudt抽出条件.自由区分6.FromData == 0 && mudt抽出条件.自由区分6.ToData >= 9999)
                 {
                 }
                 else
@@ -436,7 +435,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[28].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.ポイント.FromData == 0, mudt抽出条件.ポイント.ToData >= 99999999)))
+                if (mudt抽出条件.ポイント.FromData == 0 && mudt抽出条件.ポイント.ToData >= 99999999)
                 {
                 }
                 else
@@ -457,7 +456,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[31].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.顧客番号.FromData == 0, mudt抽出条件.顧客番号.ToData >= 9999999999999)))
+                if (mudt抽出条件.顧客番号.FromData == 0 && mudt抽出条件.顧客番号.ToData >= 9999999999999)
                 {
                 }
                 else
@@ -478,7 +477,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[36].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.MAIL発行.FromData == 0, mudt抽出条件.MAIL発行.ToData >= 9)))
+                if (mudt抽出条件.MAIL発行.FromData == 0 && mudt抽出条件.MAIL発行.ToData >= 9)
                 {
                 }
                 else
@@ -500,7 +499,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[38].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.顧客区分.FromData == 0, mudt抽出条件.顧客区分.ToData >= 9)))
+                if (mudt抽出条件.顧客区分.FromData == 0 && mudt抽出条件.顧客区分.ToData >= 9)
                 {
                 }
                 else
@@ -521,7 +520,7 @@ namespace H1003MT
             if (ModH1003MT_Main.gudt項目Data[39].mintFlag == 1)
             {
                 //全範囲を指していた場合は加えない
-                if (true && Conversions.ToBoolean(Operators.AndObject(mudt抽出条件.変更日付.FromData == 0, mudt抽出条件.変更日付.ToData >= 99999999)))
+                if (mudt抽出条件.変更日付.FromData == 0 && mudt抽出条件.変更日付.ToData >= 99999999)
                 {
                 }
                 else
@@ -599,7 +598,7 @@ namespace H1003MT
                 // raised so callers know the input was replaced.
                 if (Operators.CompareString(txt顧客区分F.Text, null, false) == 0)
                 {
-                    txt顧客区分F.Text = Strings.Format(ModH1003MT_Main.gudt項目Data[38 + 0].mlngInitFrom, "#0");
+                    txt顧客区分F.Text = Strings.Format(ModH1003MT_Main.gudt項目Data[38].mlngInitFrom, "#0");
                     ModH1003MT_Main.gblnERR_On = true;
                 }
 
@@ -633,8 +632,8 @@ namespace H1003MT
             {
                 if (Operators.CompareString(txt顧客区分T.Text, null, false) == 0)
                 {
-                    txt顧客区分T.Text = Strings.Format(ModH1003MT_Main.gudt項目Data[38 + 0].mlngInitTo, "#0");
-                    ((System.Windows.Forms.Control)txt顧客区分T).Focus();
+                    txt顧客区分T.Text = Strings.Format(ModH1003MT_Main.gudt項目Data[38].mlngInitTo, "#0");
+                    txt顧客区分T.Focus();
                     ModH1003MT_Main.gblnERR_On = true;
                 }
 
@@ -651,15 +650,15 @@ namespace H1003MT
                         CntFP.mcntFPstrMsg = objCommDB.mstrMsg_1;
                     }
                     // Display mode 5 is used both to show the range error and to clear it.
-                    CntFP.cntsubFP_Disp(Conversions.ToInteger("5"));
-                    ((System.Windows.Forms.Control)txt顧客区分T).Focus();
+                    CntFP.cntsubFP_Disp(5);
+                    txt顧客区分T.Focus();
                     ModH1003MT_Main.gblnERR_On = true;
                     objCommDB = null;
                 }
                 else
                 {
                     CntFP.mcntFPstrMsg = "";
-                    CntFP.cntsubFP_Disp(Conversions.ToInteger("5"));
+                    CntFP.cntsubFP_Disp(5);
                 }
             }
             ModH1003MT_Main.gblnChk_Cancel = txt顧客区分T.NnsErrValue;

@@ -23,7 +23,6 @@ namespace H1003MT
             int ctl_Index;
             FrmMCalendar.mFrmMCalendar frmMCalender = new FrmMCalendar.mFrmMCalendar();
             TextBox objTextBox = null;
-            Point Mlocation;
 
             //================================================
             //▼カレンダーコントロールの'週の始まりの曜日'を設定
@@ -288,8 +287,7 @@ namespace H1003MT
                 // textbox's bottom-left edge. This keeps it under the field wherever the form has
                 // been moved. When the tag matches no case, objTextBox stays null, and the dialog
                 // keeps its own location and default selection.
-                Mlocation = objTextBox.PointToScreen(new Point(0, objTextBox.Height));
-                frmMCalender.Location = Mlocation;
+                frmMCalender.Location = objTextBox.PointToScreen(new Point(0, objTextBox.Height));
             }
 
             // The dialog is modal and owned by this form, so the code below runs only after it
@@ -351,7 +349,6 @@ namespace H1003MT
 
             // The dialog has already closed here; its window is released.
             frmMCalender.Dispose();
-            frmMCalender = null;
 
             // The form is repainted once the modal dialog has closed over it.
             Refresh();

@@ -391,8 +391,7 @@ namespace H1003MT
             {
                 var withBlock = ModH1003MT_Main.gFrmメーカー選択;
                 // Only the first mintmaker_Max entries of mudtmaker_SET are scanned.
-                var loopTo = withBlock.mintmaker_Max - 1;
-                for (lngIndex = 0; lngIndex <= loopTo; lngIndex++)
+                for (lngIndex = 0; lngIndex < withBlock.mintmaker_Max; lngIndex++)
                 {
                     if (withBlock.mudtmaker_SET[lngIndex].blnSEL)
                         strFncReturn = strFncReturn + " , " + Strings.Format(withBlock.mudtmaker_SET[lngIndex].intCd, "#0");
@@ -413,8 +412,7 @@ namespace H1003MT
 
             {
                 var withBlock = ModH1003MT_Main.gFrm部門選択;
-                var loopTo = withBlock.mintBumon_Max - 1;
-                for (lngIndex = 0; lngIndex <= loopTo; lngIndex++)
+                for (lngIndex = 0; lngIndex < withBlock.mintBumon_Max; lngIndex++)
                 {
                     if (withBlock.mudtBUMON_SET[lngIndex].blnBSEL)
                         strFncReturn = strFncReturn + " , " + Strings.Format(withBlock.mudtBUMON_SET[lngIndex].intCd, "#0");

@@ -16,7 +16,6 @@ namespace H1003MT
             Brush BrushBG;
             Brush BrushFG;
             System.Windows.Forms.TabControl tcon = (System.Windows.Forms.TabControl)sender;
-            System.Drawing.Rectangle rect;
             System.Drawing.StringFormat sf;
             // 描画処理のコード
 
@@ -25,12 +24,6 @@ namespace H1003MT
 
             // 文字列を描画する際の書式
             sf = new System.Drawing.StringFormat();
-
-            // DrawItem イベントのパラメータ e から描画される矩形領域を取得
-            System.Drawing.Rectangle r = e.Bounds;
-
-            // Rectangle オブジェクトを初期化ダ
-            rect = new System.Drawing.Rectangle(r.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
 
             // 文字列に対する水平方向の配置を取得または設定ダ
             sf.Alignment = System.Drawing.StringAlignment.Center;
@@ -52,7 +45,7 @@ namespace H1003MT
             }
 
             e.Graphics.FillRectangle(BrushFG, e.Bounds);
-            e.Graphics.DrawString(tpage, e.Font, BrushBG, rect, sf);
+            e.Graphics.DrawString(tpage, e.Font, BrushBG, e.Bounds, sf);
         }
 
         private void FrmH1003MT_KeyDown(object sender, KeyEventArgs e)
@@ -232,8 +225,6 @@ namespace H1003MT
 
             }
 
-            frmWK = null;
-
         }
 
         private void Sub前回抽出取消()
@@ -322,8 +313,6 @@ namespace H1003MT
 
             }
 
-            objWK = null;
-
             if (File.Exists(mstrXml画面定義_File))
             {                           // XML画面定義ファイル有り
 
@@ -355,7 +344,6 @@ namespace H1003MT
                         Interaction.MsgBox(objT.mstrMsg_1, MsgBoxStyle.OkOnly
                                        );
                     }
-                    objT = null;
 
                     cls_file.Close();
                     this.Close();

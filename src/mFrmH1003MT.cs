@@ -653,7 +653,6 @@ namespace H1003MT
                     CntFP.cntsubFP_Disp(5);
                     txt顧客区分T.Focus();
                     ModH1003MT_Main.gblnERR_On = true;
-                    objCommDB = null;
                 }
                 else
                 {
@@ -673,8 +672,6 @@ namespace H1003MT
         /// </summary>
         public string Fnc顧客売上_MakeSQL()
         {
-            string Fnc顧客売上_MakeSQL = "";
-
             string strKenSQL9;
             string mstrSQLHaving;
             string strWhere;
@@ -723,13 +720,11 @@ namespace H1003MT
             strSQL = strSQL + "   AND A.CD  = Z.ZCD ";
             strSQL = strSQL + " AND V.WCCD = A.CCD ";
 
-            Fnc顧客売上_MakeSQL = strSQL;
-
             // The customer filters start with " AND ", so they can only be appended after a WHERE
             // that already has at least one condition, which the company and DELDATE tests supply.
-            Fnc顧客売上_MakeSQL = Fnc顧客売上_MakeSQL + Fnc顧客_Where();
+            strSQL = strSQL + Fnc顧客_Where();
 
-            return Fnc顧客売上_MakeSQL;
+            return strSQL;
 
         }
 

@@ -54,8 +54,8 @@ namespace H1003MT
             // and class filters further down.
             lngJAN = Conversions.ToLong(txt売上商品F.Text);
 
-            string strhindan_S = Strings.Trim(txt売上品番F.Text);
-            string strhindan_E = Strings.Trim(txt売上品番T.Text);
+            string strHinban_S = Strings.Trim(txt売上品番F.Text);
+            string strHinban_E = Strings.Trim(txt売上品番T.Text);
 
             // Thousands separators are removed, so "1,980" becomes 1980.
             intTankaFrom = Conversions.ToInteger(Strings.Replace(txt売上単価F.Text, ",", "", 1, -1, CompareMethod.Binary));
@@ -181,25 +181,25 @@ namespace H1003MT
                 // The product-number range counts as "no filter" when the start is empty and the
                 // end is either empty or the sentinel of fifteen z's. Any other combination adds a
                 // condition.
-                if (!(Operators.CompareString(strhindan_S, "", false) == 0 & Operators.CompareString(strhindan_E, "zzzzzzzzzzzzzzz", false) == 0 | Operators.CompareString(strhindan_S, "", false) == 0 & Operators.CompareString(strhindan_E, "", false) == 0))
+                if (!(Operators.CompareString(strHinban_S, "", false) == 0 & Operators.CompareString(strHinban_E, "zzzzzzzzzzzzzzz", false) == 0 | Operators.CompareString(strHinban_S, "", false) == 0 & Operators.CompareString(strHinban_E, "", false) == 0))
                 {
                     if (ModH1003MT_Main.gudt項目Data[32].mintToTxtFlag == ModH1003MT_Main.const_Kbn.mintON)
                     {
                         // When both ends are equal, an equality is emitted instead of a BETWEEN.
-                        if (Operators.CompareString(strhindan_S, strhindan_E, false) == 0)
+                        if (Operators.CompareString(strHinban_S, strHinban_E, false) == 0)
                         {
                             // Single quotes are doubled so that a product number containing '
                             // stays inside the SQL string literal.
-                            strFncReturn = strFncReturn + "AND Y.HINBAN  = '" + Strings.Replace(strhindan_S, "'", "''") + "' ";
+                            strFncReturn = strFncReturn + "AND Y.HINBAN  = '" + Strings.Replace(strHinban_S, "'", "''") + "' ";
                         }
                         else
                         {
-                            strFncReturn = strFncReturn + "AND Y.HINBAN  BETWEEN '" + Strings.Replace(strhindan_S, "'", "''") + "' AND '" + Strings.Replace(strhindan_E, "'", "''") + "' ";
+                            strFncReturn = strFncReturn + "AND Y.HINBAN  BETWEEN '" + Strings.Replace(strHinban_S, "'", "''") + "' AND '" + Strings.Replace(strHinban_E, "'", "''") + "' ";
                         }
                     }
                     else
                     {
-                        strFncReturn = strFncReturn + "AND Y.HINBAN  = '" + Strings.Replace(strhindan_S, "'", "''") + "' ";
+                        strFncReturn = strFncReturn + "AND Y.HINBAN  = '" + Strings.Replace(strHinban_S, "'", "''") + "' ";
                     }
                 }
             }
@@ -385,16 +385,16 @@ namespace H1003MT
         /// </summary>
         private string Fncメーカー選択_Set()
         {
-            int lngIndex;
+            int intIndex;
             string strFncReturn = " AND Y.MAKER IN ( 9999999999  ";
 
             {
-                var withBlock = ModH1003MT_Main.gFrmメーカー選択;
+                var frmWK = ModH1003MT_Main.gFrmメーカー選択;
                 // Only the first mintmaker_Max entries of mudtmaker_SET are scanned.
-                for (lngIndex = 0; lngIndex < withBlock.mintmaker_Max; lngIndex++)
+                for (intIndex = 0; intIndex < frmWK.mintmaker_Max; intIndex++)
                 {
-                    if (withBlock.mudtmaker_SET[lngIndex].blnSEL)
-                        strFncReturn = strFncReturn + " , " + Strings.Format(withBlock.mudtmaker_SET[lngIndex].intCd, "#0");
+                    if (frmWK.mudtmaker_SET[intIndex].blnSEL)
+                        strFncReturn = strFncReturn + " , " + Strings.Format(frmWK.mudtmaker_SET[intIndex].intCd, "#0");
                 }
             }
             strFncReturn = strFncReturn + ")";
@@ -407,15 +407,15 @@ namespace H1003MT
         /// </summary>
         private string Fnc部門選択_Set()
         {
-            int lngIndex;
+            int intIndex;
             string strFncReturn = " AND Y.BUMON IN ( 99999  ";
 
             {
-                var withBlock = ModH1003MT_Main.gFrm部門選択;
-                for (lngIndex = 0; lngIndex < withBlock.mintBumon_Max; lngIndex++)
+                var frmWK = ModH1003MT_Main.gFrm部門選択;
+                for (intIndex = 0; intIndex < frmWK.mintBumon_Max; intIndex++)
                 {
-                    if (withBlock.mudtBUMON_SET[lngIndex].blnBSEL)
-                        strFncReturn = strFncReturn + " , " + Strings.Format(withBlock.mudtBUMON_SET[lngIndex].intCd, "#0");
+                    if (frmWK.mudtBUMON_SET[intIndex].blnBSEL)
+                        strFncReturn = strFncReturn + " , " + Strings.Format(frmWK.mudtBUMON_SET[intIndex].intCd, "#0");
                 }
             }
             strFncReturn = strFncReturn + ")";

@@ -13,8 +13,8 @@ namespace H1003MT
     {
         private void TabCon_Draw(object sender, System.Windows.Forms.DrawItemEventArgs e)
         {
-            Brush BrushBG;
             Brush BrushFG;
+            Brush BrushBG;
             System.Windows.Forms.TabControl tcon = (System.Windows.Forms.TabControl)sender;
             System.Drawing.StringFormat sf;
             // 描画処理のコード
@@ -35,17 +35,17 @@ namespace H1003MT
             // Tabが選択されているかどうか
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
             {
-                BrushBG = System.Drawing.Brushes.Red;
-                BrushFG = System.Drawing.Brushes.Transparent;
+                BrushFG = System.Drawing.Brushes.Red;
+                BrushBG = System.Drawing.Brushes.Transparent;
             }
             else
             {
-                BrushBG = System.Drawing.Brushes.Gray;
-                BrushFG = System.Drawing.Brushes.White;
+                BrushFG = System.Drawing.Brushes.Gray;
+                BrushBG = System.Drawing.Brushes.White;
             }
 
-            e.Graphics.FillRectangle(BrushFG, e.Bounds);
-            e.Graphics.DrawString(tpage, e.Font, BrushBG, e.Bounds, sf);
+            e.Graphics.FillRectangle(BrushBG, e.Bounds);
+            e.Graphics.DrawString(tpage, e.Font, BrushFG, e.Bounds, sf);
         }
 
         private void FrmH1003MT_KeyDown(object sender, KeyEventArgs e)
@@ -233,12 +233,12 @@ namespace H1003MT
 
             ModH1003MT_Main.gFkey[6] = false; subFkey_Function();
 
-            for (i = (ModH1003MT_Main.gdtbKMF.Rows.Count - 1); i >= 0; i += -1)
+            for (i = ModH1003MT_Main.gdtbKMF.Rows.Count - 1; i >= 0; i--)
             {
-                int lngKey;
+                int intNew;
                 DataRow dtrTmp = ModH1003MT_Main.gdtbKMF.Rows[i];
-                lngKey = Conversions.ToInteger(dtrTmp["NEW"]);
-                if (lngKey == 1)
+                intNew = Conversions.ToInteger(dtrTmp["NEW"]);
+                if (intNew == 1)
                 {
                     ModH1003MT_Main.gdtbKMF.Rows.RemoveAt(i);
                 }

@@ -673,7 +673,7 @@ namespace H1003MT
         public string Fnc顧客売上_MakeSQL()
         {
             string strKenSQL9;
-            string mstrSQLHaving;
+            string strSQLHaving;
             string strWhere;
             string strKenSQL;
             string strKenSQL7;
@@ -688,7 +688,7 @@ namespace H1003MT
             strWhere = "";
             strKenSQL7 = "";
             strKenSQL9 = " GROUP BY KYAKU ";
-            mstrSQLHaving = "";
+            strSQLHaving = "";
             strKenSQL7 = strKenSQL7 + "( SELECT ";
             strKenSQL7 = strKenSQL7 + "       NVL(Y.KYAKU , 0 )  AS ZCD ";
             strKenSQL7 = strKenSQL7 + "      ,SUM(NVL(Y.URKEI , 0 )) AS ZURKEIS ";
@@ -707,12 +707,12 @@ namespace H1003MT
                 strKenSQL7 = strKenSQL7 + "    AND Y.KUBN  IN ( 1 , 11 , 2 , 12 ) ";
             }
             strWhere = Fnc売上_Where();
-            mstrSQLHaving = Fnc売上_Having();
+            strSQLHaving = Fnc売上_Having();
 
             // Order matters here: the sales WHERE clause must fall inside the Z subquery before
             // GROUP BY KYAKU, and the HAVING text must follow the GROUP BY. The closing " ) Z " is
             // appended next, so neither helper may close the parenthesis itself.
-            strSQL = strKenSQL + strKenSQL7 + strWhere + strKenSQL9 + mstrSQLHaving;
+            strSQL = strKenSQL + strKenSQL7 + strWhere + strKenSQL9 + strSQLHaving;
 
             strSQL = strSQL + " ) Z ";
             strSQL = strSQL + " WHERE A.KAISYA = " + Conversions.ToString(ModH1003MT_Main.gintIni会社);

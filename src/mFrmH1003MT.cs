@@ -22,7 +22,7 @@ namespace H1003MT
             string Fnc顧客_Where = "";
 
             // ''郵便番号 
-            if (ModH1003MT_Main.gudt項目Data[1].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[1].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 // 全範囲を指していた場合は加えない
                 if (mudt抽出条件.郵便番号.FromData == 0 && mudt抽出条件.郵便番号.ToData >= 9999999)
@@ -48,7 +48,7 @@ namespace H1003MT
             }  //郵便番号  
 
             //加入店舗 
-            if (ModH1003MT_Main.gudt項目Data[2].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[2].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.加入店舗.FromData == 0 && mudt抽出条件.加入店舗.ToData >= 99999)
@@ -69,7 +69,7 @@ namespace H1003MT
             }    //加入店舗 
 
             //担当者(サービス) 
-            if (ModH1003MT_Main.gudt項目Data[3].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[3].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.担当者.FromData == 0 && mudt抽出条件.担当者.ToData >= 999999999999)
@@ -90,7 +90,7 @@ namespace H1003MT
             }    //担当者(サービス)  
 
             //地区 
-            if (ModH1003MT_Main.gudt項目Data[4].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[4].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.地区.FromData == 0 && mudt抽出条件.地区.ToData >= 99999)
@@ -111,7 +111,7 @@ namespace H1003MT
             }    //地区
 
             //ランク 
-            if (ModH1003MT_Main.gudt項目Data[5].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[5].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.ランク.FromData == 0 && mudt抽出条件.ランク.ToData >= 99)
@@ -132,7 +132,7 @@ namespace H1003MT
             }    //ランク
 
             //誕生月 
-            if (ModH1003MT_Main.gudt項目Data[8].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[8].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.誕生月.FromData == 0 && mudt抽出条件.誕生月.ToData >= 12)
@@ -159,7 +159,7 @@ namespace H1003MT
             }   //誕生月 
 
             //性別 
-            if (ModH1003MT_Main.gudt項目Data[9].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[9].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.性別.FromData == 0 && mudt抽出条件.性別.ToData >= 9)
@@ -180,7 +180,7 @@ namespace H1003MT
             }  //性別 
 
             //結婚  
-            if (ModH1003MT_Main.gudt項目Data[10].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[10].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.結婚.FromData == 0 && mudt抽出条件.結婚.ToData >= 9)
@@ -201,7 +201,7 @@ namespace H1003MT
             }  //結婚  
 
             //職業  
-            if (ModH1003MT_Main.gudt項目Data[11].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[11].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.職業.FromData == 0 && mudt抽出条件.職業.ToData >= 9999)
@@ -222,7 +222,7 @@ namespace H1003MT
             }  //職業  
 
             //ＤＭを送る  
-            if (ModH1003MT_Main.gudt項目Data[12].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[12].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.DM発行.FromData == 0 && mudt抽出条件.DM発行.ToData >= 9)
@@ -243,7 +243,7 @@ namespace H1003MT
             } //ＤＭを送る  
 
             //入会日付  
-            if (ModH1003MT_Main.gudt項目Data[13].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[13].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.入会日付.FromData == 0 && mudt抽出条件.入会日付.ToData >= 99999999)
@@ -264,7 +264,7 @@ namespace H1003MT
             } //入会日付  
 
             // ''有効日付   
-            if (ModH1003MT_Main.gudt項目Data[29].mintFlag == 1 && ModH1003MT_Main.gintListType != 2)
+            if (ModH1003MT_Main.gudt項目Data[29].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku && ModH1003MT_Main.gintListType != 2)
             {
                 // '全範囲を指していた場合は加えない
                 if (mudt抽出条件.有効日付.FromData == 0 && mudt抽出条件.有効日付.ToData >= 99999999)
@@ -286,7 +286,7 @@ namespace H1003MT
             }  //有効日付   
 
             // ''最終来店日   
-            if (ModH1003MT_Main.gudt項目Data[15].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[15].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.最終来店日.FromData == 0 && mudt抽出条件.最終来店日.ToData >= 99999999)
@@ -307,7 +307,7 @@ namespace H1003MT
             }  //最終来店日   
 
             //自由区分１ 
-            if (ModH1003MT_Main.gudt項目Data[17].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[17].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.自由区分1.FromData == 0 && mudt抽出条件.自由区分1.ToData >= 9999)
@@ -328,7 +328,7 @@ namespace H1003MT
             }  //自由区分１ 
 
             //自由区分２ 
-            if (ModH1003MT_Main.gudt項目Data[18].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[18].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.自由区分2.FromData == 0 && mudt抽出条件.自由区分2.ToData >= 9999)
@@ -349,7 +349,7 @@ namespace H1003MT
             }  //自由区分２ 
 
             //自由区分３ 
-            if (ModH1003MT_Main.gudt項目Data[19].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[19].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.自由区分3.FromData == 0 && mudt抽出条件.自由区分3.ToData >= 9999)
@@ -370,7 +370,7 @@ namespace H1003MT
             }  //自由区分３ 
 
             //自由区分４ 
-            if (ModH1003MT_Main.gudt項目Data[20].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[20].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.自由区分4.FromData == 0 && mudt抽出条件.自由区分4.ToData >= 9999)
@@ -391,7 +391,7 @@ namespace H1003MT
             }  //自由区分４ 
 
             //自由区分５ 
-            if (ModH1003MT_Main.gudt項目Data[21].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[21].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.自由区分5.FromData == 0 && mudt抽出条件.自由区分5.ToData >= 9999)
@@ -411,7 +411,7 @@ namespace H1003MT
                 }
             }  //自由区分５ 
             //自由区分６ 
-            if (ModH1003MT_Main.gudt項目Data[22].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[22].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.自由区分6.FromData == 0 && mudt抽出条件.自由区分6.ToData >= 9999)
@@ -432,7 +432,7 @@ namespace H1003MT
             }  //自由区分６ 
 
             //ポイント 
-            if (ModH1003MT_Main.gudt項目Data[28].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[28].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.ポイント.FromData == 0 && mudt抽出条件.ポイント.ToData >= 99999999)
@@ -453,7 +453,7 @@ namespace H1003MT
             }     //ポイント 
 
             // ''顧客番号
-            if (ModH1003MT_Main.gudt項目Data[31].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[31].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.顧客番号.FromData == 0 && mudt抽出条件.顧客番号.ToData >= 9999999999999)
@@ -474,7 +474,7 @@ namespace H1003MT
             }    //顧客番号  
 
             // ''ＭＡＩＬを送る  
-            if (ModH1003MT_Main.gudt項目Data[36].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[36].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.MAIL発行.FromData == 0 && mudt抽出条件.MAIL発行.ToData >= 9)
@@ -496,7 +496,7 @@ namespace H1003MT
             }   //ＭＡＩＬを送る  
 
             //区分 
-            if (ModH1003MT_Main.gudt項目Data[38].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[38].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.顧客区分.FromData == 0 && mudt抽出条件.顧客区分.ToData >= 9)
@@ -517,7 +517,7 @@ namespace H1003MT
             }
 
             //排他日付 
-            if (ModH1003MT_Main.gudt項目Data[39].mintFlag == 1)
+            if (ModH1003MT_Main.gudt項目Data[39].mintFlag == ModH1003MT_Main.const_Kbn.mintNyuuryoku)
             {
                 //全範囲を指していた場合は加えない
                 if (mudt抽出条件.変更日付.FromData == 0 && mudt抽出条件.変更日付.ToData >= 99999999)
@@ -696,9 +696,9 @@ namespace H1003MT
             strKenSQL7 = strKenSQL7 + "   WHERE Y.KAISYA=" + Conversions.ToString(ModH1003MT_Main.gintIni会社);
             strKenSQL7 = strKenSQL7 + "     AND Y.DELDATE =  0 ";
             strKenSQL7 = strKenSQL7 + "     AND Y.KYAKU > 0 ";
-            // List type 1 also counts KUBN 93 and 94 toward the sales sum; every other list type
-            // counts only 1, 11, 2 and 12.
-            if (ModH1003MT_Main.gintListType == 1)
+            // The gross-profit list also counts KUBN 93 and 94 toward the sales sum; every other
+            // list type counts only 1, 11, 2 and 12.
+            if (ModH1003MT_Main.gintListType == ModH1003MT_Main.const_List.mint粗利)
             {
                 strKenSQL7 = strKenSQL7 + "    AND Y.KUBN  IN ( 1 , 11 , 2 , 12 , 93 , 94 ) ";
             }

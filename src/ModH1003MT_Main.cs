@@ -7,7 +7,7 @@ namespace H1003MT
 {
     internal static class ModH1003MT_Main
     {
-        /// <summary>画面定義の項目データ（添字は NOTES の項目表）</summary>
+        /// <summary>画面定義の項目データ（添字は subXml_to_項目Data の並び）</summary>
         public struct 項目
         {
             public string mstrName;

@@ -1,5 +1,3 @@
-using System;
-using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;

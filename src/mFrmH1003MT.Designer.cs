@@ -1,5 +1,4 @@
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 using Oracle.DataAccess.Client;
 using System;
 using System.Data;

@@ -1,6 +1,3 @@
-using System.Windows.Forms;
-
-
 namespace H1003MT
 {
 	public partial class mFrmH1003MT : System.Windows.Forms.Form
